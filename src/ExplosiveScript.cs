@@ -1,0 +1,59 @@
+using UnityEngine;
+[System.Serializable]
+public class ExplosiveScript : MonoBehaviour {
+
+    public bool isTriggered;
+    public float radius = 300;
+    public float power = 3000000;
+    public GameObject explosionIns;
+    
+
+    public void OnTriggerEnter( Collider other)
+    {
+        // Any collider entering the trigger arms it, not only the player.
+        isTriggered = true;
+    }
+
+	public void FixedUpdate () {
+	
+
+        bool tC = true;
+        // The blast runs on the next physics step after triggering.
+        if ( isTriggered == tC )
+        {
+            // Turn the cube invisible
+
+            GetComponent<Renderer>().enabled = false;
+            
+            // Search for the affected objects
+            
+            Vector3 explosionPos = transform.position;                                              // Get the position of the explosion, effectively the position of the explosive barrel
+
+            // Every rigidbody within 300 units gets a force of 3,000,000 with upward modifier 10.
+            Collider[] gorunmezSinirlar = Physics.OverlapSphere(explosionPos, radius);            // Colliders of the objects being affected by the explosion
+            foreach (Collider gorunmezSinirlar2 in gorunmezSinirlar)                                               // Searching for the affected objects
+                if (gorunmezSinirlar2 && gorunmezSinirlar2.rigidbody)
+            {
+                gorunmezSinirlar2.rigidbody.AddExplosionForce(power, explosionPos, radius, 10f);    // Apply explosion force to the affected object
+
+                /*
+                 * Create explosion particle
+                 * */
+
+                Instantiate(explosionIns, transform.position, transform.rotation);
+                
+                audio.Play();
+            } 
+            // Deactivating the object makes the blast happen once.
+            gameObject.active = false;
+
+            // Hide the explosive barrel                      
+        }
+	}
+
+    
+
+    public void Main()
+    {
+    }
+}
