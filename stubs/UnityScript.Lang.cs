@@ -1,0 +1,13 @@
+// Stand-in for the UnityScript runtime library (UnityScript.Lang.dll); NuGet does not serve it.
+using System;
+
+namespace UnityScript.Lang
+{
+	public static class Extensions
+	{
+		public static int get_length(Array a)
+		{
+			return a.Length;
+		}
+	}
+}
