@@ -140,6 +140,11 @@ namespace UnityEngine
 			float d = (float) (radians * 180 / Math.PI);
 			return d < 0 ? d + 360 : d;
 		}
+
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
+		}
 	}
 
 	// The GUI's transform: only the rotation that GUIUtility.RotateAroundPivot puts in
