@@ -21,6 +21,14 @@ static class Play
 		Engine.Start(scene);
 	}
 
+	// From the menu into the game scene by map 1's button; the scene is built and has not run a frame
+	public static void Map(params string[] saved)
+	{
+		From(2, saved);
+		Do("frames 1", "press 1", "frames 6");
+		Assert.Equal("Game", Application.loadedLevelName);
+	}
+
 	public static void Do(params string[] commands)
 	{
 		foreach (string c in commands) Device.Command(c);
