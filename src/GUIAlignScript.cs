@@ -17,7 +17,7 @@ public class GUIAlignScript : MonoBehaviour {
     {
 
         // Computed once in Start. A later change in resolution needs another SetScale call.
-        widthHeightRatio = Screen.width / Screen.height;
+        widthHeightRatio = (float) Screen.width / Screen.height;
 
         myTrans.localScale = new Vector3(scaleOnRatio1.x, widthHeightRatio * scaleOnRatio1.y, 1);
     }
