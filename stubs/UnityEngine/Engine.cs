@@ -50,7 +50,9 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			drawing = new List<GUIItem>();
-			for (List<MonoBehaviour> fresh; (fresh = Live().Where(b => !started.Contains(b)).ToList()).Count > 0;)
+			// Start, before the first frame of each behaviour and of what those Starts create
+			List<MonoBehaviour> fresh;
+			while ((fresh = Live().Where(b => !started.Contains(b)).ToList()).Count > 0)
 			{
 				foreach (MonoBehaviour b in fresh)
 				{

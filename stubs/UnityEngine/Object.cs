@@ -130,11 +130,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		internal virtual Component CopyTo(GameObject copy)
 		{
 			Component c = (Component) MemberwiseClone();
