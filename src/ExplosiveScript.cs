@@ -35,15 +35,16 @@ public class ExplosiveScript : MonoBehaviour {
                 if (gorunmezSinirlar2 && gorunmezSinirlar2.rigidbody)
             {
                 gorunmezSinirlar2.rigidbody.AddExplosionForce(power, explosionPos, radius, 10f);    // Apply explosion force to the affected object
-
-                /*
-                 * Create explosion particle
-                 * */
-
-                Instantiate(explosionIns, transform.position, transform.rotation);
-                
-                audio.Play();
             } 
+
+            /*
+             * Create explosion particle
+             * */
+
+            Instantiate(explosionIns, transform.position, transform.rotation);
+
+            // Played at a point, so that deactivating the barrel below does not cut the sound off
+            AudioSource.PlayClipAtPoint(audio.clip, transform.position);
             // Deactivating the object makes the blast happen once.
             gameObject.active = false;
 

@@ -963,10 +963,10 @@ public class MenuManagerScript: MonoBehaviour {
 			}
 			GUI.Label(new Rect(Screen.width / 1.37f, Screen.height / 1.43f, Screen.width / 10, Screen.height / 10), (PlayerPrefs.GetInt("31")).ToString());
 		}
-		// The shortfall message stays up for about 5 seconds. time advances on every OnGUI call
-		// while the message is shown, and both values are reset as soon as the 5 seconds run out.
+		// The shortfall message stays up for about 5 seconds. time advances once a frame, on the repaint
+		// event, while the message is shown, and both values are reset as soon as the 5 seconds run out.
 		if (needPoints && !(time >= 5)) {
-			time += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) time += Time.deltaTime;
 			GUI.DrawTexture(new Rect(Screen.width / 1.9f, Screen.height / 70, Screen.width / 2.5f, Screen.height / 7), panel1);
 			// Shows the missing amount, needScore minus tempScore. A map-2 click with 32000 earned
 			// shows "NEED 18000 MORE POINTS" in English.

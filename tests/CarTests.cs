@@ -120,7 +120,8 @@ public class CarTests
 		Play.Do("frames 1");
 		Assert.False(barrel.enabled);
 		Assert.Null(GameObject.Find("Explosive"));
-		Assert.Equal(6, Engine.objects.Count(o => o.name == "Explosion(Clone)"));
+		Assert.Equal(1, Engine.objects.Count(o => o.name == "Explosion(Clone)"));
+		Assert.Contains(Engine.objects, o => o.name == "One shot audio" && o.GetComponent<AudioSource>().isPlaying);
 		Vector3 car = Play.Get<Rigidbody>("Car").velocity, melon = Play.Get<Rigidbody>("Melon").velocity;
 		Assert.True(car.x < 0 && car.z < 0 && melon.x < 0 && melon.z < 0);
 	}

@@ -78,6 +78,7 @@ namespace UnityEngine
 			Input.NextFrame();
 			foreach (GameObject o in objects)
 				foreach (AudioSource a in o.GetComponents<AudioSource>()) a.framesLeft = Math.Max(0, a.framesLeft - 1);
+			objects.RemoveAll(o => o.GetComponents<AudioSource>().Any(a => a.oneShot && !a.isPlaying));
 			if (pendingLevel >= 0) Load(pendingLevel);
 		}
 

@@ -46,6 +46,18 @@ namespace UnityEngine
 		}
 	}
 
+	public enum EventType
+	{
+		Repaint
+	}
+
+	// One OnGUI pass a frame both takes the click and draws, so the current event reads as the repaint
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class GUI
 	{
 		public static GUISkin skin = new GUISkin();

@@ -151,17 +151,34 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	// Plays a blank placeholder clip of 0.1 s, counted in frames so that it runs on while timeScale is 0
+	// The blank placeholder clip
+	public class AudioClip : Object
+	{
+	}
+
+	// Plays a blank placeholder clip of 0.1 s, counted in frames so that it runs on while timeScale is 0; deactivating its object stops it
 	public class AudioSource : Behaviour
 	{
 		public float pitch = 1;
+		public AudioClip clip = new AudioClip();
 		internal int framesLeft;
+		internal bool oneShot;
 
-		public bool isPlaying { get { return framesLeft > 0; } }
+		public bool isPlaying { get { return framesLeft > 0 && gameObject.activeInHierarchy; } }
 
 		public void Play()
 		{
 			framesLeft = 5;
+		}
+
+		// A new object plays the clip there and goes when it ends
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			AudioSource a = new GameObject("One shot audio").AddComponent<AudioSource>();
+			a.transform.position = position;
+			a.clip = clip;
+			a.oneShot = true;
+			a.Play();
 		}
 	}
 
