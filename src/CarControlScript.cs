@@ -263,12 +263,12 @@ public class CarControlScript : MonoBehaviour{
         if (wheelBeingHeld)
         {
             Vector2 touchPosition = new Vector2();
-            foreach (Touch ua in Input.touches)
+            foreach (Touch touch in Input.touches)
             {
-                if (ua.fingerId == touchId)
+                if (touch.fingerId == touchId)
                 {
-                    touchPosition = ua.position;
-                    if (ua.phase == TouchPhase.Ended || ua.phase == TouchPhase.Canceled) wheelBeingHeld = false;
+                    touchPosition = touch.position;
+                    if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) wheelBeingHeld = false;
                 }
             }
             // Vector2.Angle is unsigned (0–180° from up), so the finger's side of the center
@@ -304,13 +304,13 @@ public class CarControlScript : MonoBehaviour{
         }
         else
         {
-            foreach (Touch ua in Input.touches)
-                if (ua.phase == TouchPhase.Began)
-                    if (wheelPosition.Contains(new Vector2(ua.position.x, Screen.height - ua.position.y)))
+            foreach (Touch touch in Input.touches)
+                if (touch.phase == TouchPhase.Began)
+                    if (wheelPosition.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)))
                     {
                         wheelBeingHeld = true;
-                        wheelTempAngle = Vector2.Angle(Vector2.up, ua.position - wheelCenter);
-                        touchId = ua.fingerId;
+                        wheelTempAngle = Vector2.Angle(Vector2.up, touch.position - wheelCenter);
+                        touchId = touch.fingerId;
                     }
 
             // Once released, the wheel returns at wheelFreeSpeed degrees per second and snaps to 0
@@ -332,19 +332,19 @@ public class CarControlScript : MonoBehaviour{
 	{
 		// A button counts only while a touch rests on it (Stationary). Any touch ending anywhere
 		// releases it. The brake check runs last, so brake wins when both are held.
-		foreach (Touch ua in Input.touches)
+		foreach (Touch touch in Input.touches)
 		{
 			/*
 			 * Gas Button Control
 			 * */
-			if (ua.phase == TouchPhase.Stationary && gasButton.HitTest(ua.position))
+			if (touch.phase == TouchPhase.Stationary && gasButton.HitTest(touch.position))
 			{
 				gas = 1;
 				gasPressed = true;
 			}
 			else
 			
-			if (ua.phase == TouchPhase.Ended && (object) gasButton != null)
+			if (touch.phase == TouchPhase.Ended && (object) gasButton != null)
 			{
 				gas = 0;
 				gasPressed = false;
@@ -355,14 +355,14 @@ public class CarControlScript : MonoBehaviour{
 			 * Brake Button Control
 			 * */
 
-			if (ua.phase == TouchPhase.Stationary && brakeButton.HitTest(ua.position))
+			if (touch.phase == TouchPhase.Stationary && brakeButton.HitTest(touch.position))
 			{
 				gas = -1;
 				brakePressed = true;
 			}
 			else 
 			
-			if (ua.phase == TouchPhase.Ended && (object) brakeButton != null)
+			if (touch.phase == TouchPhase.Ended && (object) brakeButton != null)
 			{
 				gas = 0;
 				brakePressed = false;

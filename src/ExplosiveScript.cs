@@ -30,11 +30,11 @@ public class ExplosiveScript : MonoBehaviour {
             Vector3 explosionPos = transform.position;                                              // Get the position of the explosion, effectively the position of the explosive barrel
 
             // Every rigidbody within 300 units gets a force of 3,000,000 with upward modifier 10.
-            Collider[] gorunmezSinirlar = Physics.OverlapSphere(explosionPos, radius);            // Colliders of the objects being affected by the explosion
-            foreach (Collider gorunmezSinirlar2 in gorunmezSinirlar)                                               // Searching for the affected objects
-                if (gorunmezSinirlar2 && gorunmezSinirlar2.rigidbody)
+            Collider[] colliders = Physics.OverlapSphere(explosionPos, radius);            // Colliders of the objects being affected by the explosion
+            foreach (Collider hitCollider in colliders)                                               // Searching for the affected objects
+                if (hitCollider && hitCollider.rigidbody)
             {
-                gorunmezSinirlar2.rigidbody.AddExplosionForce(power, explosionPos, radius, 10f);    // Apply explosion force to the affected object
+                hitCollider.rigidbody.AddExplosionForce(power, explosionPos, radius, 10f);    // Apply explosion force to the affected object
             } 
 
             /*
