@@ -344,7 +344,7 @@ public class CarControlScript : MonoBehaviour{
 			}
 			else
 			
-			if (touch.phase == TouchPhase.Ended && (object) gasButton != null)
+			if (touch.phase == TouchPhase.Ended && gasButton != null)
 			{
 				gas = 0;
 				gasPressed = false;
@@ -362,7 +362,7 @@ public class CarControlScript : MonoBehaviour{
 			}
 			else 
 			
-			if (touch.phase == TouchPhase.Ended && (object) brakeButton != null)
+			if (touch.phase == TouchPhase.Ended && brakeButton != null)
 			{
 				gas = 0;
 				brakePressed = false;

@@ -17,9 +17,8 @@ public class ExplosiveScript : MonoBehaviour {
 	public void FixedUpdate () {
 	
 
-        bool tC = true;
         // The blast runs on the next physics step after triggering.
-        if ( isTriggered == tC )
+        if (isTriggered)
         {
             // Turn the cube invisible
 

@@ -1,8 +1,6 @@
 using UnityEngine;
-using UnityScript;
 using System;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class MenuManagerScript: MonoBehaviour {
@@ -60,12 +58,12 @@ public class MenuManagerScript: MonoBehaviour {
 		// Each map's score is stored under its zero-based index as a string key ("0" to "31"). The
 		// loop bound comes from the PlayerDataManagerScript array, so this component's mapScores
 		// must be at least that long.
-		for (int a = 0; a < Extensions.get_length((System.Array) ((PlayerDataManagerScript) playerDataManager.GetComponent(typeof(PlayerDataManagerScript))).mapScores); a++) {
+		for (int a = 0; a < playerDataManager.GetComponent<PlayerDataManagerScript>().mapScores.Length; a++) {
 			mapScores[a] = PlayerPrefs.GetInt((a).ToString());
 		}
 		// totalScore is added to, never reset here. It holds the true sum only because Start runs
 		// once on a fresh component.
-		for (int b = 0; b < Extensions.get_length((System.Array) ((PlayerDataManagerScript) playerDataManager.GetComponent(typeof(PlayerDataManagerScript))).mapScores); b++) {
+		for (int b = 0; b < playerDataManager.GetComponent<PlayerDataManagerScript>().mapScores.Length; b++) {
 			totalScore += mapScores[b];
 		}
 	}
@@ -242,7 +240,7 @@ public class MenuManagerScript: MonoBehaviour {
 		if (pageNumber == 1) {
 			// Map 1 has no point or purchase check.
 			if (GUI.Button(new Rect(Screen.width / 8, Screen.height / 6, Screen.width / 8, Screen.height / 4.8f), "1")) {
-				((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 0;
+				GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 0;
 				sceneNumber = 3;
 				buttonPressed = true;
 				GetComponent<AudioSource>().Play();
@@ -264,7 +262,7 @@ public class MenuManagerScript: MonoBehaviour {
 				// Maps 2 to 6 are not gated by the purchase, so needPack is never reached from
 				// this branch.
 				if (!(tempScore < needScore)) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 1;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 1;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -291,7 +289,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore <= needScore)) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 2;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 2;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -308,7 +306,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore <= needScore)) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 3;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 3;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -325,7 +323,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore <= needScore)) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 4;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 4;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -342,7 +340,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore <= needScore)) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 5;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 5;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -362,7 +360,7 @@ public class MenuManagerScript: MonoBehaviour {
 				// too few points shows the shortfall message; enough points without the pack opens
 				// the purchase popup. For map 7, maps 1 to 6 must total at least 300000.
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 6;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 6;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -385,7 +383,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 7;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 7;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -412,7 +410,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 8;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 8;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -435,7 +433,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 9;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 9;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -458,7 +456,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 10;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 10;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -481,7 +479,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 11;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 11;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -504,7 +502,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 12;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 12;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -527,7 +525,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 13;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 13;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -550,7 +548,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 14;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 14;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -573,7 +571,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 15;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 15;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -599,7 +597,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore)&& purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 16;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 16;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -622,7 +620,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 17;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 17;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -645,7 +643,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 18;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 18;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -668,7 +666,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 19;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 19;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -691,7 +689,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 20;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 20;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -714,7 +712,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 21;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 21;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -737,7 +735,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 22;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 22;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -760,7 +758,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 23;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 23;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -786,7 +784,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 24;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 24;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -809,7 +807,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 25;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 25;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -832,7 +830,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 26;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 26;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -855,7 +853,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 27;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 27;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -878,7 +876,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 28;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 28;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -901,7 +899,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 29;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 29;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -924,7 +922,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 30;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 30;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
@@ -947,7 +945,7 @@ public class MenuManagerScript: MonoBehaviour {
 					tempScore += mapScores[i];
 				}
 				if (!(tempScore < needScore) && purchased) {
-					((PlayerDataManagerScript) GameObject.Find("PlayerDataManager").GetComponent(typeof(PlayerDataManagerScript))).mapNumber = 31;
+					GameObject.Find("PlayerDataManager").GetComponent<PlayerDataManagerScript>().mapNumber = 31;
 					sceneNumber = 3;
 					buttonPressed = true;
 					GetComponent<AudioSource>().Play();
