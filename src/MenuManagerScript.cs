@@ -198,7 +198,7 @@ public class MenuManagerScript: MonoBehaviour {
 		GUI.skin = myGUI;
 		myGUI.label.fontSize = Screen.width / 35;
 		GUI.DrawTexture(new Rect(Screen.width / 150, Screen.height / 100, Screen.width / 2, Screen.height / 6), panel1);
-		GUI.Label(new Rect(Screen.width / 25, Screen.height / 60, Screen.width / 2.5f, Screen.height / 8), (RuntimeServices.op_Addition(RuntimeServices.op_Addition(languageArray[3], " : "), totalScore.ToString())));
+		GUI.Label(new Rect(Screen.width / 25, Screen.height / 60, Screen.width / 2.5f, Screen.height / 8), languageArray[3] + " : " + totalScore.ToString());
 		if (GUI.Button(new Rect(Screen.width / 2.12f, Screen.height / 1.2f, Screen.width / 4.5f, Screen.height / 7), languageArray[13])) {
 			// Store button. The scene change happens in Update once the click sound ends.
 			sceneNumber = 4;
@@ -968,7 +968,7 @@ public class MenuManagerScript: MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width / 1.9f, Screen.height / 70, Screen.width / 2.5f, Screen.height / 7), panel1);
 			// Shows the missing amount, needScore minus tempScore. A map-2 click with 32000 earned
 			// shows "NEED 18000 MORE POINTS" in English.
-			GUI.Label(new Rect(Screen.width / 1.8f, Screen.height / 50, Screen.width / 3, Screen.height / 8), (RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(languageArray[11], " "), (needScore - tempScore).ToString()), " "), languageArray[12])));
+			GUI.Label(new Rect(Screen.width / 1.8f, Screen.height / 50, Screen.width / 3, Screen.height / 8), languageArray[11] + " " + (needScore - tempScore).ToString() + " " + languageArray[12]);
 		}
 		else {
 			// Resetting time here also means a new shortfall click always gets a full 5 seconds.

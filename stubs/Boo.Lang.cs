@@ -5,11 +5,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lhs, string rhs)
-		{
-			return lhs + rhs;
-		}
-
 		// Boo's truth of a value: null and false are false, a number is true unless 0, a string unless empty
 		public static bool ToBool(object value)
 		{
