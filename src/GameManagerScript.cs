@@ -34,8 +34,8 @@ public class GameManagerScript : MonoBehaviour {
 	void Start ()
     {
 
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // GetInt returns 0 when nothing is stored; that maps to language 1 (English).
         language = PlayerPrefs.GetInt("Language");

@@ -33,9 +33,8 @@ public class MenuManagerScript: MonoBehaviour {
 	/// saved map score, and caches them in fields that the GUI code reads each frame.
 	/// </summary>
 	public virtual void Start() {
-		// -1 is the value Unity uses for "never sleep", so the screen stays on while the menu is
-		// idle.
-		Screen.sleepTimeout = -1;
+		// The screen stays on while the menu is idle.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		AndroidPurchases.Load();
 		AndroidPurchases.Load();
 		// Only the "mappack" product is checked. Map buttons 7 to 32 require this flag in addition
