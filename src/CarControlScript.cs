@@ -193,9 +193,8 @@ public class CarControlScript : MonoBehaviour{
         float speed = rigidbody.velocity.magnitude/ topSpeed;
         float currentSteerAngle = Mathf.Lerp(lowSpeedSteerAngle, highSpeedSteerAngle , speed);
         currentSteerAngle *= Input.GetAxis("Horizontal");
-        // Steering is a quarter of the wheel... the wheel angle divided by 8, so the 90° limit
-        // gives 11.25°. Negated because a positive wheelAngle is a counterclockwise (left) turn of
-        // the drawn wheel.
+        // Steering is the wheel angle divided by 8, so the 90° limit gives 11.25°. Negated because
+        // a positive wheelAngle is a counterclockwise (left) turn of the drawn wheel.
         FLC.steerAngle = -GetAngle()/8;
         FRC.steerAngle = -GetAngle()/8;
     }
